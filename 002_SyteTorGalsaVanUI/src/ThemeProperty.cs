@@ -66,7 +66,7 @@ namespace SyteTor.GalsaVan.UI
         #region Members
         private SetupProperty m_Property;
 
-        private eTheme m_DialogTheme;
+        private eTheme m_DialogTheme = eTheme.eOfficial;
 
         /// <summary>
         /// Default theme folder name, used until ThemeName is set.
