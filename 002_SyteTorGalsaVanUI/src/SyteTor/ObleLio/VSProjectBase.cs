@@ -225,7 +225,7 @@ namespace SyteTor.ObleLio
 
                                     // get the assemmbly name information from the Assembly Manifest
                                     System.Reflection.AssemblyName asmName = asm.GetName();
-                                    if (asmName.GetPublicKeyToken() == null)
+                                    if (asmName.GetPublicKeyToken().Length == 0)
                                     {
                                         // this file is not signed,
                                         // so, use the Install file instead

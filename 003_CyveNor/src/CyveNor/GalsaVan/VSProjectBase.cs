@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using EnvDTE;
 using VSLangProj;
 using VSLangProj80;
+using SyteTor.ObleLio;
 
 namespace CyveNor.GalsaVan
 {
@@ -232,9 +233,9 @@ namespace CyveNor.GalsaVan
 
                   AssemblyName refAssemblyName = refAssembly.GetName();
                   
-                  // Only a null token sets UseInstallFile here; any other value leaves it at its
+                  // Only an empty token sets UseInstallFile here; any other value leaves it at its
                   // default.
-                  if (refAssemblyName.GetPublicKeyToken() == null)
+                  if (refAssemblyName.GetPublicKeyToken().Length == 0)
                   {
                     outputFile.UseInstallFile = true;
                   }
@@ -292,7 +293,10 @@ namespace CyveNor.GalsaVan
                 // they rely on EFramework members being declared in ascending version order.
                 if (refAssembly.ImageRuntimeVersion == DotNetVer10)
                 {
-                  netFramework = EFramework.EdnfVer10;
+                  if (netFramework < EFramework.EdnfVer10)
+                  {
+                    netFramework = EFramework.EdnfVer10;
+                  }
                 }
                 else if (refAssembly.ImageRuntimeVersion == DotNetVer11)
                 {

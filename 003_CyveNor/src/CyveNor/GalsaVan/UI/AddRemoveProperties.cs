@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using CyveNor.GalsaVan.Utilities;
+using SyteTor.GalsaVan.UI;
 
 namespace CyveNor.GalsaVan.UI
 {
@@ -303,8 +303,8 @@ namespace CyveNor.GalsaVan.UI
 
         /// <summary>
         /// Writes back only the fields whose text differs and sets m_DataModified on any such
-        /// change, so an untouched page does not flag the project for saving. The flag is only ever
-        /// set here, never cleared.
+        /// change, so an untouched page does not flag the project for saving. The flag is never
+        /// cleared.
         /// </summary>
         public override void SaveControlData()
         {
@@ -343,14 +343,6 @@ namespace CyveNor.GalsaVan.UI
                     AddRemoveData.Comments = txtComments.Text;
                     m_DataModified = true;
                 }
-
-                // Only a change between having and not having an icon path counts here. The two
-                // paths themselves are not compared.
-                if (string.IsNullOrEmpty(AddRemoveData.IconFile) != string.IsNullOrEmpty(iconPictureBox.ImageLocation))
-                {                    
-                    AddRemoveData.IconFile = iconPictureBox.ImageLocation;
-                    m_DataModified = true;
-                }
                 
             }
         }
@@ -369,6 +361,8 @@ namespace CyveNor.GalsaVan.UI
 
             if (DialogResult.OK == theDialog.ShowDialog(this))
             {
+                AddRemoveData.IconFile = theDialog.FileName;
+                m_DataModified = true;
                 iconPictureBox.Image = new Icon(theDialog.FileName).ToBitmap();
             }
         }

@@ -1,4 +1,5 @@
 using EnvDTE;
+using SyteTor.ObleLio;
 
 namespace CyveNor.GalsaVan.UI
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using SyteTor.GalsaVan.UI;
+using SyteTor.ObleLio;
 
 namespace CyveNor.GalsaVan.UI
 {

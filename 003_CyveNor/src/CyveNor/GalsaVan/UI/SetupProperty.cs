@@ -3,6 +3,8 @@ using System.Text;
 using System.IO;
 using System.Xml;
 using System.Collections.ObjectModel;
+using SyteTor.GalsaVan.UI;
+using SyteTor.ObleLio;
 
 namespace CyveNor.GalsaVan.UI
 {

@@ -1,3 +1,5 @@
+using SyteTor.ObleLio;
+
 namespace SyteTor.GalsaVan.UI
 {
     /// <summary>
