@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using SyteTor.ObleLio;
 
 namespace SyteTor.PelviRo.UI
 {
@@ -188,7 +189,7 @@ namespace SyteTor.PelviRo.UI
         }
 
         /// <summary>
-        /// Executables and files marked UseInstall are left out; only other output files and
+        /// Executables and files marked UseInstallFile are left out; only other output files and
         /// dependencies are listed.
         /// </summary>
         protected override void InitControlData()
@@ -199,7 +200,7 @@ namespace SyteTor.PelviRo.UI
                 // from there.
                 foreach (VSOutputFile outputFile in m_OutputFiles)
                 {
-                    if (!outputFile.UseInstall
+                    if (!outputFile.UseInstallFile
                         && outputFile.OutputFileType != EProjectOutputType.EpotEXE
                         && outputFile.OutputFileType != EProjectOutputType.EpotWINEXE)
                     {
@@ -215,7 +216,7 @@ namespace SyteTor.PelviRo.UI
                 // non-null too.
                 foreach (VSOutputFile outputFile in m_Dependencies)
                 {
-                    if (!outputFile.UseInstall
+                    if (!outputFile.UseInstallFile
                         && outputFile.OutputFileType != EProjectOutputType.EpotEXE
                         && outputFile.OutputFileType != EProjectOutputType.EpotWINEXE)
                     {

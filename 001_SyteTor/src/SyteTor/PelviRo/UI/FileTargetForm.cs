@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EnvDTE;
 using VSLangProj;
 using Microsoft.VisualStudio.VCProjectEngine;
+using SyteTor.ObleLio;
 
 
 namespace SyteTor.PelviRo.UI

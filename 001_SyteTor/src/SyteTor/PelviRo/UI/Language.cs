@@ -1,3 +1,5 @@
+using SyteTor.ObleLio;
+
 namespace SyteTor.PelviRo.UI
 {
 	/// <summary>

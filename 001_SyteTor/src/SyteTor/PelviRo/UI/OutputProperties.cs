@@ -4,6 +4,7 @@ namespace SyteTor.PelviRo.UI
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using SyteTor.ObleLio;
 
 	/// <summary>
 	/// Settings page for the build output options; it edits the OutputProperty assigned to

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using SyteTor.ObleLio;
 
 namespace SyteTor.PelviRo.UI
 {

@@ -4,6 +4,7 @@ namespace SyteTor.PelviRo.UI
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
+	using SyteTor.ObleLio;
 
     // Summary description for SetupProperties.
     public class SetupProperties : System.Windows.Forms.Form

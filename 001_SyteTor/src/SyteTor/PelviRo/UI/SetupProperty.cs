@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Collections;
+using SyteTor.ObleLio;
 
 namespace SyteTor.PelviRo.UI
 {
@@ -510,7 +511,7 @@ namespace SyteTor.PelviRo.UI
 											outputFile.RunProgram = false;
 
 										targetVal = textReader.GetAttribute("installfilecommand");
-										outputFile.UseInstall = Convert.ToBoolean(Convert.ToInt32(targetVal));
+										outputFile.UseInstallFile = Convert.ToBoolean(Convert.ToInt32(targetVal));
 									}
 								}
 							}
@@ -545,7 +546,7 @@ namespace SyteTor.PelviRo.UI
 										outputFile.RunProgram = false;
 
 										targetVal = textReader.GetAttribute("installfilecommand");
-										outputFile.UseInstall = Convert.ToBoolean(Convert.ToInt32(targetVal));
+										outputFile.UseInstallFile = Convert.ToBoolean(Convert.ToInt32(targetVal));
 									}
 								}
 							}
@@ -691,7 +692,7 @@ namespace SyteTor.PelviRo.UI
 							textWriter.WriteAttributeString("runinstallerclass", outputFile.RunInstallerClass?"1":"0");
 							textWriter.WriteAttributeString("createshortcut", "0");
 							textWriter.WriteAttributeString("runprogram", "0");
-							textWriter.WriteAttributeString("installfilecommand", outputFile.UseInstall?"1":"0");
+							textWriter.WriteAttributeString("installfilecommand", outputFile.UseInstallFile?"1":"0");
 						}
 						textWriter.WriteEndElement();
 					}
@@ -717,7 +718,7 @@ namespace SyteTor.PelviRo.UI
 							textWriter.WriteAttributeString("runinstallerclass", outputFile.RunInstallerClass?"1":"0");
 							textWriter.WriteAttributeString("createshortcut", "0");
 							textWriter.WriteAttributeString("runprogram", "0");
-							textWriter.WriteAttributeString("installfilecommand", outputFile.UseInstall?"1":"0");
+							textWriter.WriteAttributeString("installfilecommand", outputFile.UseInstallFile?"1":"0");
 
 							textWriter.WriteEndElement();
 						}

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
+using SyteTor.ObleLio;
 
 namespace SyteTor.PelviRo.UI
 {

@@ -1,5 +1,7 @@
 using System.IO;
 
+using SyteTor.ObleLio;
+
 namespace SyteTor.PelviRo.UI
 {
 	/// <summary>
