@@ -51,13 +51,13 @@ namespace SyteTor.Tests
             {
                 var pages = Ui.OpenAllPages(dialog);
                 Ui.Select(dialog, "Files");
-                Ui.PressModal<FileTargetForm>(pages["Files"], "btnProperties", target =>
+                Ui.Answer<FileTargetForm>(() => Ui.Press(pages["Files"], "btnProperties"), target =>
                 {
                     Ui.Find<ComboBox>(target, "cbTargetDir").Text = "$PROGRAMFILES$/Rocket";
                     Ui.Press(target, "btnOK");
                 });
                 Ui.Select(dialog, "Assemblies");
-                Ui.PressModal<FileTargetForm>(pages["Assemblies"], "btnProperties", target =>
+                Ui.Answer<FileTargetForm>(() => Ui.Press(pages["Assemblies"], "btnProperties"), target =>
                 {
                     Ui.Find<RadioButton>(target, "rbGAC").Checked = true;
                     Ui.Press(target, "btnOK");

@@ -58,10 +58,11 @@ namespace SyteTor.Tests
         }
 
         /// <summary>
-        /// Presses a page's button that opens a modal dialog, and lets act answer that dialog.
+        /// Runs open, which shows a modal dialog, and lets act answer that dialog.
         /// </summary>
-        public static void PressModal<TDialog>(Control page, string button, Action<TDialog> act) where TDialog : Form
+        public static void Answer<TDialog>(Action open, Action<TDialog> act) where TDialog : Form
         {
+            Exception failure = null;
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
@@ -70,12 +71,24 @@ namespace SyteTor.Tests
                 if (dialog != null && dialog.Visible)
                 {
                     timer.Stop();
-                    act(dialog);
+                    try
+                    {
+                        act(dialog);
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                        dialog.Close();
+                    }
                 }
             };
             timer.Start();
-            Press(page, button);
+            open();
             timer.Dispose();
+            if (failure != null)
+            {
+                throw new Exception("Answering " + typeof(TDialog).Name + " failed", failure);
+            }
         }
 
         public static string TempFolder()

@@ -47,15 +47,19 @@ namespace SyteTor.PelviRo
 		}
 
 		/// <summary>
-		/// Writes the settings file from the solution's projects. An existing settings file is
-		/// read first, so its settings are kept. showProperties opens the Setup Properties dialog
-		/// over the new settings; the batch conversion passes false and shows nothing.
+		/// &lt;setup folder&gt;\&lt;solution name&gt;.iap_xml.
 		/// </summary>
-		public void CreateSetupProject(bool showProperties)
+		public string SettingsFile
 		{
-			Log("Creating setup folder " + m_SetupProjectLocation);
-			Directory.CreateDirectory(m_SetupProjectLocation);
+			get { return Path.Combine(m_SetupProjectLocation, Path.GetFileNameWithoutExtension(m_DTE.Solution.FullName) + ".iap_xml"); }
+		}
 
+		/// <summary>
+		/// The settings of the settings file, if there is one, over the outputs and dependencies
+		/// of the solution's projects.
+		/// </summary>
+		public SetupProperty LoadSettings()
+		{
 			List<VSOutputFile> outputFiles = new List<VSOutputFile>();
 			List<VSOutputFile> dependencies = new List<VSOutputFile>();
 			foreach (Project project in m_DTE.Solution.Projects)
@@ -65,10 +69,20 @@ namespace SyteTor.PelviRo
 				outputFiles.Add(projectBase.GetProjectOutputFile());
 				dependencies.AddRange(projectBase.GetDependencies());
 			}
+			return new SetupProperty(m_SetupProjectLocation, SyteTorLocation, SettingsFile, outputFiles.AsReadOnly(), dependencies.AsReadOnly());
+		}
 
-			string settingsFile = Path.Combine(m_SetupProjectLocation, Path.GetFileNameWithoutExtension(m_DTE.Solution.FullName) + ".iap_xml");
-			Log("Writing settings file " + settingsFile);
-			SetupProperty property = new SetupProperty(m_SetupProjectLocation, SyteTorLocation, settingsFile, outputFiles.AsReadOnly(), dependencies.AsReadOnly());
+		/// <summary>
+		/// Writes the settings file from the solution's projects. An existing settings file is
+		/// read first, so its settings are kept. showProperties opens the Setup Properties dialog
+		/// over the new settings; the batch conversion passes false and shows nothing.
+		/// </summary>
+		public void CreateSetupProject(bool showProperties)
+		{
+			Log("Creating setup folder " + m_SetupProjectLocation);
+			Directory.CreateDirectory(m_SetupProjectLocation);
+			SetupProperty property = LoadSettings();
+			Log("Writing settings file " + SettingsFile);
 			property.SaveData();
 
 			if (showProperties)
