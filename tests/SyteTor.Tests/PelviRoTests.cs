@@ -21,17 +21,7 @@ namespace SyteTor.Tests
         [Fact]
         public void OkSavesAChangeOnEveryPage()
         {
-            string folder = Ui.TempFolder();
-            string file = Settings.Write(folder);
-            using (SetupProperties dialog = new SetupProperties(Load(folder, file)))
-            {
-                var pages = Ui.OpenAllPages(dialog);
-                Settings.AssertPagesShowFile(pages);
-                Settings.EditEveryPage(pages);
-                Ui.Press(dialog, "btnOK");
-                Assert.True(dialog.IsDataModified);
-            }
-            Settings.AssertEdited(Load(folder, file));
+            Settings.AssertOkSavesEveryPage((folder, file) => new SetupProperties(Load(folder, file)), Load);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -103,6 +104,25 @@ namespace SyteTor.Tests
             Ui.Find<CheckBox>(pages["Compression"], "chkEncrypt").Checked = true;
             Ui.Find<RadioButton>(pages["Output"], "rbCustomFolder").Checked = true;
             Ui.Find<TextBox>(pages["Output"], "txtCustomFolder").Text = "/out";
+        }
+
+        /// <summary>
+        /// Opens a dialog over the settings file, checks that every page shows it, changes every
+        /// page and presses OK; load reads the saved file anew.
+        /// </summary>
+        public static void AssertOkSavesEveryPage(Func<string, string, Form> open, Func<string, string, object> load)
+        {
+            string folder = Ui.TempFolder();
+            string file = Write(folder);
+            using (dynamic dialog = open(folder, file))
+            {
+                var pages = Ui.OpenAllPages(dialog);
+                AssertPagesShowFile(pages);
+                EditEveryPage(pages);
+                Ui.Press(dialog, "btnOK");
+                Assert.True(dialog.IsDataModified);
+            }
+            AssertEdited(load(folder, file));
         }
 
         /// <summary>
