@@ -89,6 +89,7 @@ namespace SyteTor.GalsaVan.UI
             // 
             // txtVariables
             // 
+            this.txtVariables.AcceptsReturn = true;
             this.txtVariables.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.txtVariables.Location = new System.Drawing.Point(10, 41);
             this.txtVariables.Multiline = true;
