@@ -109,9 +109,9 @@ namespace VisualStudioStandIn
                 if (project.Success)
                 {
                     string projectConfiguration = "Debug|AnyCPU";
+                    string key = project.Groups[3].Value + "." + solutionConfiguration + ".ActiveCfg =";
                     foreach (string map in lines)
                     {
-                        string key = project.Groups[3].Value + "." + solutionConfiguration + ".ActiveCfg =";
                         if (map.Trim().StartsWith(key, StringComparison.OrdinalIgnoreCase))
                         {
                             projectConfiguration = map.Trim().Substring(key.Length).Trim().Replace("Any CPU", "AnyCPU");
