@@ -25,6 +25,27 @@ namespace SyteTor.Tests
         }
 
         [Fact]
+        public void ASaveThatFailsIsReported()
+        {
+            string folder = Ui.TempFolder();
+            Assert.Throws<DirectoryNotFoundException>(() => Load(folder, Path.Combine(folder, "Gone", "Rocket.iap_xml")).SaveData());
+        }
+
+        [Fact]
+        public void AnIconThatIsNoImageLeavesThePreviewBlank()
+        {
+            string folder = Ui.TempFolder();
+            string file = Settings.Write(folder);
+            File.WriteAllText(file, Settings.Xml.Replace("<iconfile></iconfile>", "<iconfile>" + file + "</iconfile>"));
+            using (SetupProperties dialog = new SetupProperties(Load(folder, file)))
+            {
+                dialog.Show();
+                Ui.Select(dialog, "Add-Remove");
+                Assert.Null(Ui.Find<System.Windows.Forms.PictureBox>(dialog, "iconPictureBox").Image);
+            }
+        }
+
+        [Fact]
         public void SetupProjectWritesAnEntryPerOutputAndDependency()
         {
             string folder = Ui.TempFolder();

@@ -24,6 +24,7 @@ namespace SyteTor.PelviRo
 		/// </summary>
 		public void ConvertVSProjectIntoIAProject(string solutionName, string setupProjectLocation)
 		{
+			EnvDTE.Solution solution = null;
 			try
 			{
 				if (File.Exists(solutionName))
@@ -80,7 +81,7 @@ namespace SyteTor.PelviRo
 					// so calls rejected while it is busy are retried.
 					MessageFilter.Register();
 					
-					EnvDTE.Solution solution = (EnvDTE.Solution) comObj;
+					solution = (EnvDTE.Solution) comObj;
 					logFileWriter.WriteLine("Opening Solution File");
 					solution.Open(solutionName);
 
@@ -105,6 +106,23 @@ namespace SyteTor.PelviRo
 
 				if (logFileWriter != null)
 					logFileWriter.WriteLine("Closing Solution");
+
+				// The solution is closed and the instance of Visual Studio 2003 that was started
+				// for it is told to quit, whether the conversion worked or not.
+				try
+				{
+					if (solution != null)
+					{
+						DTE dte = solution.DTE;
+						solution.Close(false);
+						dte.Quit();
+					}
+				}
+				catch(Exception ex)
+				{
+					if (logFileWriter != null)
+						logFileWriter.WriteLine(ex.Message);
+				}
 
 				// The writer is closed before the stream so that its buffered lines are flushed.
 				if (logFileWriter != null)

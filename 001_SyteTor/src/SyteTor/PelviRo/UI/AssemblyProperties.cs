@@ -291,6 +291,7 @@ namespace SyteTor.PelviRo.UI
                             m_DataModified = true;
                         }
                     }
+                    frm.Dispose();
                 }
             }
         }

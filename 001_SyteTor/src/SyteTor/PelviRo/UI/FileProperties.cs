@@ -170,6 +170,7 @@ namespace SyteTor.PelviRo.UI
                             m_DataModified = true;
                         }
                     }
+                    targetForm.Dispose();
                 }
             }
         }

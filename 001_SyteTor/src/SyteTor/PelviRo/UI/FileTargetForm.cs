@@ -55,10 +55,9 @@ namespace SyteTor.PelviRo.UI
           rbGAC.Enabled = false;
         }
 
-        // Any stored location containing "GAC" anywhere in it counts as the cache, matching the
-        // literal that OK writes. An executable always opens in custom-path mode, even if its
-        // stored location says GAC.
-        if( (m_OutputFile.TargetLocation.IndexOf( "GAC" ) >= 0 ) && !isExecutable )
+        // Only the literal "GAC" that OK writes counts as the cache. An executable always opens
+        // in custom-path mode, even if its stored location says GAC.
+        if( (m_OutputFile.TargetLocation == "GAC" ) && !isExecutable )
         {
           rbGAC.Checked = true;
           rbCustomPath.Checked = false;

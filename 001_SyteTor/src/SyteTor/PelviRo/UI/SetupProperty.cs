@@ -287,8 +287,7 @@ namespace SyteTor.PelviRo.UI
 							else if(textReader.Name == "language")
 							{
 								// Enums are stored as their integer value, so a non-numeric text
-								// throws and the catch below ends the load, leaving the later
-								// settings at their defaults.
+								// throws and the catch below passes the error on to the caller.
 								ProjectData.Language = (eLanguage)Convert.ToInt32(textReader.ReadString());
 							}
 							else if(textReader.Name == "languagename")
@@ -445,9 +444,9 @@ namespace SyteTor.PelviRo.UI
 												string varName = var.Substring(0, pos);
 												string varValue = var.Substring(++pos);
 
-												// If the same name appears twice, Add throws, and
-												// the catch then ends the whole load.
-												CompilerVariableData.Variables.Add(varName, varValue);
+												// If the same name appears twice, the later value
+												// is kept.
+												CompilerVariableData.Variables[varName] = varValue;
 											}
 										}
 									}
@@ -556,8 +555,9 @@ namespace SyteTor.PelviRo.UI
 			}
 			catch
 			{
-				//eat it...
-                return;
+				// A setting that cannot be read ends the load; the caller is told, so the
+				// defaults left in later sections are never saved over the file.
+                throw;
 			}
 			finally
 			{
@@ -593,9 +593,8 @@ namespace SyteTor.PelviRo.UI
 			}
 			catch(Exception)
 			{
-				// A missing file, bad XPath or write failure is ignored and the file stays as it
-				// was.
-				return;
+				// A missing file, bad XPath or write failure is passed on to the caller.
+				throw;
 			}
 		}
 
@@ -761,9 +760,9 @@ namespace SyteTor.PelviRo.UI
 			}
 			catch(Exception)
 			{
-				// If writing fails partway, the file is left truncated; the finally block still
-				// closes the writer.
-				return;
+				// If writing fails partway, the caller is told; the finally block still closes
+				// the writer.
+				throw;
 			}
 			finally
 			{

@@ -253,8 +253,10 @@ namespace SyteTor.PelviRo.UI
 
 		private void DisplayThemeImage(string themeName)
 		{
-			// The image is cleared first for the same reason. The file read is
-			// <dialogs>\<theme>\ad.bmp.
+			// The image is cleared first for the same reason, and disposed, which releases its
+			// file. The file read is <dialogs>\<theme>\ad.bmp.
+			if(themePictureBox.Image != null)
+				themePictureBox.Image.Dispose();
 			themePictureBox.Image = null;
 			string themeDir = Path.Combine(m_DialogsLocation, themeName);
 			string filePath = Path.Combine(themeDir, "ad.bmp");
