@@ -238,11 +238,12 @@ namespace SyteTor.GalsaVan.UI
                 txtProductUpdateLink.Text = AddRemoveData.ProductUpdateLink;
                 txtComments.Text = AddRemoveData.Comments;
 
-                // An empty or stale icon path leaves the picture box blank instead of throwing.
+                // An empty or stale icon path, or a file that is not a readable image, leaves the
+                // picture box blank instead of throwing.
                 if (File.Exists(AddRemoveData.IconFile))
                 {
                     // Image.FromFile keeps the file open for the life of the image.
-                    iconPictureBox.Image = Image.FromFile(AddRemoveData.IconFile);
+                    LoadIconImage(AddRemoveData.IconFile);
                 }
             }
         }
@@ -302,7 +303,26 @@ namespace SyteTor.GalsaVan.UI
                 // the stored path.
                 AddRemoveData.IconFile = dlg.FileName;
                 m_DataModified = true;
-                iconPictureBox.Image = Image.FromFile(dlg.FileName);
+                LoadIconImage(dlg.FileName);
+            }
+            dlg.Dispose();
+        }
+
+        /// <summary>
+        /// Shows the image in the picture box, or leaves it blank when the file is not a readable
+        /// image. The image shown before is disposed, which releases its file.
+        /// </summary>
+        private void LoadIconImage(string fileName)
+        {
+            if (iconPictureBox.Image != null)
+                iconPictureBox.Image.Dispose();
+            try
+            {
+                iconPictureBox.Image = Image.FromFile(fileName);
+            }
+            catch (Exception)
+            {
+                iconPictureBox.Image = null;
             }
         }
     }

@@ -291,6 +291,7 @@ namespace SyteTor.GalsaVan.UI
                             m_DataModified = true;
                         }
                     }
+                    frm.Dispose();
                 }
             }
         }

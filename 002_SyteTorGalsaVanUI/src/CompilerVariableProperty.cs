@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace SyteTor.GalsaVan.UI
 {
     /// <summary>
-    /// The setup's compiler variables by name. Variables.Add throws on a name that is already
-    /// there, which ends SetupProperty's load of a file that repeats a name.
+    /// The setup's compiler variables by name.
     /// </summary>
     public class CompilerVariableProperty
     {

@@ -170,6 +170,7 @@ namespace SyteTor.GalsaVan.UI
                             m_DataModified = true;
                         }
                     }
+                    targetForm.Dispose();
                 }
             }
         }

@@ -48,10 +48,10 @@ namespace SyteTor.GalsaVan.UI
                     rbGAC.Enabled = false;
                 }
 
-                // Matches any location containing "GAC", not only the exact value OK writes.
+                // Matches only the exact value OK writes.
                 // Executables never open in GAC mode; their stored location is shown as a custom
                 // path instead.
-                if ( m_OutputFile.TargetLocation.Contains( "GAC" ) && !bExeOutput )
+                if ( m_OutputFile.TargetLocation == "GAC" && !bExeOutput )
                 {
                     rbGAC.Checked = true;
                     rbCustomPath.Checked = false;

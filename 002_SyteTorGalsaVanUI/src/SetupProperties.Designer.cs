@@ -90,7 +90,7 @@ namespace SyteTor.GalsaVan.UI
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(292, 266);
+            this.ClientSize = new System.Drawing.Size(527, 381);
             this.Controls.Add(this.rhsPanel);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);

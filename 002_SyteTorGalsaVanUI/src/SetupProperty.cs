@@ -372,16 +372,15 @@ namespace SyteTor.GalsaVan.UI
                         int iEqualSignLoc = s.IndexOf('=');
                         if (iEqualSignLoc > 0)
                         {
-                          // Adding a key that is already there may throw. That would end the whole
-                          // read, and later elements would be left at their defaults.
-                          CompilerVariableData.Variables.Add(s.Substring(0, iEqualSignLoc), s.Substring(++iEqualSignLoc));
+                          // A name that is already there takes the later value.
+                          CompilerVariableData.Variables[s.Substring(0, iEqualSignLoc)] = s.Substring(++iEqualSignLoc);
                         }
                       }
                     }
                   }
                 }
                 // Outputfile
-                else  if (xr.Name == "filedetails")
+                else  if (xr.Name == "filedetails" && m_lstFiles != null)
                 {
                   string sFileName = xr.GetAttribute("filename");
                   // The file name is matched without regard to case. Entries in the file with no
@@ -458,7 +457,7 @@ namespace SyteTor.GalsaVan.UI
                   }
                 }
                 // DependencyFile
-                else if (xr.Name == "dependencydetails")
+                else if (xr.Name == "dependencydetails" && m_lstDependencies != null)
                 {
                   string sFileName = xr.GetAttribute("filename");
                   // Dependencies never get a shortcut or run option. The two attributes are read,
@@ -499,7 +498,7 @@ namespace SyteTor.GalsaVan.UI
           }
         }
       }
-      catch { }
+      catch { throw; }
       finally
       {
         if (xr != null)
@@ -525,7 +524,7 @@ namespace SyteTor.GalsaVan.UI
             xDoc.Save(m_FileName);
         }
         catch (Exception)
-        { }
+        { throw; }
     }
 
     /// <summary>
@@ -688,7 +687,8 @@ namespace SyteTor.GalsaVan.UI
       }
       catch 
       { 
-        // We're not interested if we fail to open up. It will have to wait until next time.
+        // A file that cannot be written is reported to the caller.
+        throw;
       }
       finally
       {

@@ -85,14 +85,15 @@ namespace SyteTor.GalsaVan.UI
 
         /// <summary>
         /// Launches &lt;DialogsLocation&gt;\&lt;ThemeName&gt;\&lt;ThemeName&gt;.exe for the theme
-        /// held in ThemeData. For example, Modern runs Modern\Modern.exe under the dialogs folder.
+        /// selected in the list. For example, Modern runs Modern\Modern.exe under the dialogs folder.
         /// </summary>
         private void btnViewTheme_Click(object sender, EventArgs e)
         {
             if (ThemeData != null)
             {
-                string strThemesPath    = Path.Combine(m_DialogsLocation, ThemeData.ThemeName);
-                string strPath          = Path.Combine(strThemesPath, ThemeData.ThemeName) + ".exe";
+                Theme thm = cbThemes.SelectedItem as Theme;
+                string strThemesPath    = Path.Combine(m_DialogsLocation, thm.ThemeName);
+                string strPath          = Path.Combine(strThemesPath, thm.ThemeName) + ".exe";
                 System.Diagnostics.Process.Start(strPath);
             }
         }

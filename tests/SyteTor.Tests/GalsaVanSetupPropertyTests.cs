@@ -30,15 +30,15 @@ namespace SyteTor.Tests
         }
 
         [Fact]
-        public void ADuplicateVariableEndsTheLoad()
+        public void ARepeatedVariableKeepsItsLastValue()
         {
             string folder = Ui.TempFolder();
             string file = Path.Combine(folder, "Rocket.iap_xml");
             File.WriteAllText(file, "<iasettings><variables>a=1,=skipped,a=2</variables><title>After</title></iasettings>");
 
             SetupProperty loaded = new SetupProperty(folder, folder, file, null, null);
-            Assert.Equal("a=1", loaded.CompilerVariableData.ToString());
-            Assert.Null(loaded.SummaryData.Title);
+            Assert.Equal("a=2", loaded.CompilerVariableData.ToString());
+            Assert.Equal("After", loaded.SummaryData.Title);
         }
 
         [Fact]

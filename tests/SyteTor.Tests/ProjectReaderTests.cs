@@ -44,6 +44,9 @@ namespace SyteTor.Tests
             Assert.True(dependency.UseInstallFile);
             Assert.Equal("$TARGETDIR$", dependency.TargetLocation);
             Assert.StartsWith("Dep", dependency.FullName);
+            int loaded = AppDomain.CurrentDomain.GetAssemblies().Length;
+            projects[2].GetDependencies();
+            Assert.Equal(loaded, AppDomain.CurrentDomain.GetAssemblies().Length);
 
             Assert.Equal(appFramework, string.Join(",", projects[0].GetFrameworkDependencies()));
             Assert.Equal("EdnfVer35", string.Join(",", projects[1].GetFrameworkDependencies()));
@@ -79,6 +82,9 @@ namespace SyteTor.Tests
             {
                 Assert.Equal(EFramework.EdnfVer20, (EFramework)reader(projects[0]).GetDotNetFramework());
                 Assert.Equal(EFramework.EdnfVer20, (EFramework)reader(projects[1]).GetDotNetFramework());
+                int loaded = AppDomain.CurrentDomain.GetAssemblies().Length;
+                reader(projects[1]).GetDotNetFramework();
+                Assert.Equal(loaded, AppDomain.CurrentDomain.GetAssemblies().Length);
             }
             // An unknown code: 002 falls back to the references, here none; 003 takes its highest.
             Assert.Equal(EFramework.EdngVerNone, (EFramework)ObleLioReader(projects[2]).GetDotNetFramework());

@@ -61,13 +61,14 @@ namespace SyteTor.Tests
         {
             string folder = Ui.TempFolder();
             EnvDTE.DTE dte = CreatedSetup(folder);
-            string demo = Path.Combine(Install, "Dialogs", "Official", "Official.exe");
+            string demo = Path.Combine(Install, "Dialogs", "Modern", "Modern.exe");
             int demoStarts = File.Exists(demo + ".log") ? Requests(demo).Length : 0;
             Ui.Answer<SetupProperties>(() => SetupCommands.ShowSetupProperties(dte), dialog =>
             {
                 var pages = Ui.OpenAllPages(dialog);
                 Assert.StartsWith("Stand-in tip of the Official theme", Ui.Find<TextBox>(pages["Themes"], "txtThemeTip").Text);
                 Ui.Select(dialog, "Themes");
+                Ui.Find<ComboBox>(pages["Themes"], "cbThemes").SelectedIndex = 6;
                 Ui.Press(pages["Themes"], "btnViewTheme");
                 Ui.Find<TextBox>(pages["Project"], "txtManufacturer").Text = "Acme";
                 Ui.Press(dialog, "btnOK");

@@ -11,7 +11,7 @@ namespace SyteTor.ObleLio
         private string m_Version;
         private string m_FullName;
         /// <summary>
-        /// Never null: FileTargetForm searches it for "GAC".
+        /// Never null: $TARGETDIR$ until set, and "GAC" for the global assembly cache.
         /// </summary>
         private string m_TargetLocation = "$TARGETDIR$";
         private EProjectOutputType m_OutputFileType = EProjectOutputType.EpotNone;

@@ -204,8 +204,10 @@ namespace SyteTor.ObleLio
                             // if this is not a .NET supplied assembly
                             try
                             {
-                                // Try to load the assembly to get the additional information from the manifest
-                                System.Reflection.Assembly asm = System.Reflection.Assembly.Load(System.IO.File.ReadAllBytes(projectReference.Path));
+                                // Try to load the assembly to get the additional information from the manifest,
+                                // in a context of its own that is disposed, so that it does not stay loaded
+                                System.Reflection.MetadataLoadContext context = new System.Reflection.MetadataLoadContext(new System.Reflection.PathAssemblyResolver(new string[] { typeof(object).Assembly.Location }));
+                                System.Reflection.Assembly asm = context.LoadFromByteArray(System.IO.File.ReadAllBytes(projectReference.Path));
 
                                 VSOutputFile outputFile = new VSOutputFile();
                                 outputFile.OutputFile = projectReference.Path;
@@ -239,6 +241,7 @@ namespace SyteTor.ObleLio
                                     outputFile.UseInstallFile = true;
                                 }
 
+                                context.Dispose();
                                 m_Dependencies.Add(outputFile);
                             }
                             catch
@@ -281,8 +284,10 @@ namespace SyteTor.ObleLio
                             {
                                 try
                                 {
-                                    // Try to load the assembly to get the .NET version from its manifest data
-                                    System.Reflection.Assembly asm = System.Reflection.Assembly.Load(System.IO.File.ReadAllBytes(filePath));
+                                    // Try to load the assembly to get the .NET version from its manifest data,
+                                    // in a context of its own that is disposed, so that it does not stay loaded
+                                    System.Reflection.MetadataLoadContext context = new System.Reflection.MetadataLoadContext(new System.Reflection.PathAssemblyResolver(new string[] { typeof(object).Assembly.Location }));
+                                    System.Reflection.Assembly asm = context.LoadFromByteArray(System.IO.File.ReadAllBytes(filePath));
 
                                     // Get most current framework used by the references
                                     if (asm.ImageRuntimeVersion == DotNetVer10)
@@ -310,6 +315,7 @@ namespace SyteTor.ObleLio
                                         if (dotNetVersion < EFramework.EdnfVer35)
                                             dotNetVersion = EFramework.EdnfVer35;
                                     }
+                                    context.Dispose();
                                 }
                                 catch
                                 {

@@ -209,8 +209,10 @@ namespace CyveNor.GalsaVan
               try
               {
                 // A reference that cannot be loaded from its bytes is dropped by the catch below
-                // and is never added.
-                System.Reflection.Assembly refAssembly = System.Reflection.Assembly.Load(File.ReadAllBytes(reference.Path));
+                // and is never added. It is loaded in a context of its own that is disposed, so it
+                // does not stay loaded in the add-in's process.
+                MetadataLoadContext context = new MetadataLoadContext(new PathAssemblyResolver(new string[] { typeof(object).Assembly.Location }));
+                System.Reflection.Assembly refAssembly = context.LoadFromByteArray(File.ReadAllBytes(reference.Path));
 
                 VSOutputFile outputFile = new VSOutputFile();
                 outputFile.OutputFile = reference.Path;
@@ -246,6 +248,7 @@ namespace CyveNor.GalsaVan
                   outputFile.UseInstallFile = true;
                 }
 
+                context.Dispose();
                 m_Dependencies.Add(outputFile);
               }
               catch
@@ -285,9 +288,10 @@ namespace CyveNor.GalsaVan
               if (File.Exists(dependency))
               {
                 try {
-                // Each reference is read as raw bytes and loaded into the add-in's own process; a
-                // reference that fails to load is skipped without changing the result.
-                System.Reflection.Assembly refAssembly = System.Reflection.Assembly.Load(File.ReadAllBytes(dependency));
+                // Each reference is read as raw bytes and loaded in a context of its own, which is
+                // disposed; a reference that fails to load is skipped without changing the result.
+                MetadataLoadContext context = new MetadataLoadContext(new PathAssemblyResolver(new string[] { typeof(object).Assembly.Location }));
+                System.Reflection.Assembly refAssembly = context.LoadFromByteArray(File.ReadAllBytes(dependency));
                
                 // The comparisons below keep the highest version seen across all references, so
                 // they rely on EFramework members being declared in ascending version order.
@@ -369,6 +373,7 @@ namespace CyveNor.GalsaVan
                     netFramework = EFramework.EdnfVer453;
                   }
                 }
+                context.Dispose();
                 } catch {
                 }
               }

@@ -452,7 +452,7 @@ namespace SyteTor.PelviRo.UI
 									}
 								}
 							}
-							else if(textReader.Name == "filedetails")
+							else if(textReader.Name == "filedetails" && m_lstFiles != null)
 							{
 								// Entries are matched to the current output files by name,
 								// ignoring case. Saved entries for files no longer in the list are
@@ -514,7 +514,7 @@ namespace SyteTor.PelviRo.UI
 									}
 								}
 							}
-							else if(textReader.Name == "dependencydetails")
+							else if(textReader.Name == "dependencydetails" && m_lstDependencies != null)
 							{
 								string fileName = textReader.GetAttribute("filename");
 

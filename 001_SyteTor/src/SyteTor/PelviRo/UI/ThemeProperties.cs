@@ -216,10 +216,11 @@ namespace SyteTor.PelviRo.UI
 		{
 			if( ThemeData != null )
 			{
-				// This launches the saved theme, not the combo selection, until it is saved. For
-				// example, <dialogs>\Official\Official.exe.
-				string themeDir = Path.Combine(m_DialogsLocation, ThemeData.ThemeName);
-				string filePath = Path.Combine(themeDir, ThemeData.ThemeName) + ".exe";
+				// This launches the theme selected in the combo. For example,
+				// <dialogs>\Official\Official.exe.
+				Theme selectedTheme = cbThemes.SelectedItem as Theme;
+				string themeDir = Path.Combine(m_DialogsLocation, selectedTheme.ThemeName);
+				string filePath = Path.Combine(themeDir, selectedTheme.ThemeName) + ".exe";
 				Process.Start(filePath);
 			}
 		}

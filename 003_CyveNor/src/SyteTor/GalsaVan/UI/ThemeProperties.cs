@@ -85,10 +85,11 @@ namespace SyteTor.GalsaVan.UI
         {
             if (this.ThemeData != null)
             {
-                // Launches the sample for the theme stored in ThemeData, which changes only on
-                // save, e.g. "Classic" runs <location>\Classic\Classic.exe.
-                string dialogsLoc = System.IO.Path.Combine(this.m_DialogsLocation, this.ThemeData.ThemeName);
-                string themeLoc = System.IO.Path.Combine(dialogsLoc, this.ThemeData.ThemeName) + ".exe";
+                // Launches the sample for the theme selected in the list, e.g. "Classic" runs
+                // <location>\Classic\Classic.exe.
+                Theme themeSelected = cbThemes.SelectedItem as Theme;
+                string dialogsLoc = System.IO.Path.Combine(this.m_DialogsLocation, themeSelected.ThemeName);
+                string themeLoc = System.IO.Path.Combine(dialogsLoc, themeSelected.ThemeName) + ".exe";
                 System.Diagnostics.Process.Start(themeLoc);
             }
         }
