@@ -69,6 +69,30 @@ namespace SyteTor.Tests
         }
 
         [Fact]
+        public void AnIconThatIsNoIconLeavesThePreviewBlank()
+        {
+            string folder = Ui.TempFolder();
+            SetupProperty property = Load(folder);
+            property.AddRemoveData.IconFile = Settings.Write(folder);
+            AddRemoveProperties addRemove = new AddRemoveProperties();
+            addRemove.AddRemoveData = property.AddRemoveData;
+            System.Exception failure = null;
+            System.Threading.ThreadExceptionEventHandler onFailure = (sender, e) => failure = e.Exception;
+            Application.ThreadException += onFailure;
+            Show(addRemove);
+            Application.ThreadException -= onFailure;
+            Assert.Null(failure);
+            Assert.Null(Ui.Find<PictureBox>(addRemove, "iconPictureBox").Image);
+        }
+
+        [Fact]
+        public void ASaveThatFailsIsReported()
+        {
+            string folder = Ui.TempFolder();
+            Assert.Throws<DirectoryNotFoundException>(() => Load(Path.Combine(folder, "Gone")).SaveData());
+        }
+
+        [Fact]
         public void ThemePageShowsTheThemesTipAndSavesTheChoice()
         {
             string folder = Ui.TempFolder();

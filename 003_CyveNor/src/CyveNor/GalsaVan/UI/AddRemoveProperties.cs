@@ -290,11 +290,10 @@ namespace CyveNor.GalsaVan.UI
                 txtComments.Text = AddRemoveData.Comments;
 
                 // The icon loads only when the path names an existing file. A null, empty or stale
-                // path leaves the preview blank instead of throwing.
+                // path, or a file that is not an icon, leaves the preview blank instead of throwing.
                 if (File.Exists(AddRemoveData.IconFile))
                 {
-                    // The icon is turned into a bitmap because the picture box shows an Image.
-                    iconPictureBox.Image = new Icon(AddRemoveData.IconFile).ToBitmap();
+                    LoadIconImage(AddRemoveData.IconFile);
                 }                
             }
         }
@@ -363,7 +362,27 @@ namespace CyveNor.GalsaVan.UI
             {
                 AddRemoveData.IconFile = theDialog.FileName;
                 m_DataModified = true;
-                iconPictureBox.Image = new Icon(theDialog.FileName).ToBitmap();
+                LoadIconImage(theDialog.FileName);
+            }
+            theDialog.Dispose();
+        }
+
+        /// <summary>
+        /// Shows the icon as a bitmap, because the picture box shows an Image, or leaves the preview
+        /// blank when the file is not an icon. The icon and the bitmap shown before are disposed.
+        /// </summary>
+        private void LoadIconImage(string fileName)
+        {
+            if (iconPictureBox.Image != null)
+                iconPictureBox.Image.Dispose();
+            try
+            {
+                using (Icon icon = new Icon(fileName))
+                    iconPictureBox.Image = icon.ToBitmap();
+            }
+            catch (Exception)
+            {
+                iconPictureBox.Image = null;
             }
         }
 

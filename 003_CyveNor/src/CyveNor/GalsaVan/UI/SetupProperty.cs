@@ -177,8 +177,7 @@ namespace CyveNor.GalsaVan.UI
         /// <summary>
         /// Loads the settings file into the property objects, filling the lazily created sections.
         /// If the file name is empty or the file is missing, nothing changes and all sections keep
-        /// their defaults. Any parse error is swallowed, so a bad file gives a partial load with no
-        /// exception.
+        /// their defaults. A parse error ends the load and is passed on to the caller.
         /// </summary>
         public void InitData()
         {
@@ -386,20 +385,19 @@ namespace CyveNor.GalsaVan.UI
                                                 // Only pairs with a non-empty name before the first
                                                 // '=' are kept. For "A=1,B=x=y,=z,C", A maps to "1"
                                                 // and B maps to "x=y", while "=z" and "C" are
-                                                // skipped. A repeated name may throw from Add, which
-                                                // ends the read at the empty catch.
+                                                // skipped. A repeated name keeps its last value.
                                                 if (index > 0)
                                                 {
                                                     // The assignment to index inside the call only moves
                                                     // past the '='. Substring(index + 1) is the value;
                                                     // for "A=" it is empty.
-                                                    this.CompilerVariableData.Variables.Add(kvPair.Substring(0, index), kvPair.Substring(index = index + 1));
+                                                    this.CompilerVariableData.Variables[kvPair.Substring(0, index)] = kvPair.Substring(index = index + 1);
                                                 }
                                             }
                                         }
                                     }
                                 }
-                                else if (xmlR.Name == "filedetails")
+                                else if (xmlR.Name == "filedetails" && m_lstFiles != null)
                                 {
                                     // Go through the collection of current files and see if there is a matching file
                                     string fileName = xmlR.GetAttribute("filename");
@@ -436,9 +434,8 @@ namespace CyveNor.GalsaVan.UI
                                             {
                                                 // Convert.ToInt32 on a null string gives 0, so a
                                                 // missing attribute reads as false. A value that is
-                                                // not a number throws, which ends the whole read at
-                                                // the empty catch and leaves every later element
-                                                // unread.
+                                                // not a number throws, which ends the whole read
+                                                // and is passed on to the caller.
                                                 vsOf.GenerateNativeImages = Convert.ToBoolean(Convert.ToInt32(value));
                                             }
                                             
@@ -494,7 +491,7 @@ namespace CyveNor.GalsaVan.UI
                                         }
                                     }
                                 }
-                                else if (xmlR.Name == "dependencydetails")
+                                else if (xmlR.Name == "dependencydetails" && m_lstDependencies != null)
                                 {
                                     // Go through the collection of current files and see if there is a matching file
                                     string fileName = xmlR.GetAttribute("filename");
@@ -534,7 +531,7 @@ namespace CyveNor.GalsaVan.UI
                 }
             }
             catch
-            { }
+            { throw; }
             finally
             {
                 if (xmlR != null)
@@ -546,7 +543,7 @@ namespace CyveNor.GalsaVan.UI
         /// Replaces the text of the first node matching elementName, an XPath taken from the
         /// document root, so a bare name only matches the root element. It then rewrites the file.
         /// The file is saved even when nothing matched, and every error, including a missing file,
-        /// is ignored.
+        /// is passed on to the caller.
         /// </summary>
         public void UpdateElement(string elementName, string value)
         {
@@ -565,14 +562,15 @@ namespace CyveNor.GalsaVan.UI
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
 
         /// <summary>
         /// Rewrites the whole settings file from the current values, overwriting any existing file.
-        /// Element names must match those InitData looks for. Errors are swallowed, so a failed
-        /// save can leave a truncated file behind with no report.
+        /// Element names must match those InitData looks for. A failed save is passed on to the
+        /// caller.
         /// </summary>
         public void SaveData()
         {
@@ -713,7 +711,7 @@ namespace CyveNor.GalsaVan.UI
                 xmlO.WriteEndDocument();
             }
             catch
-            { }
+            { throw; }
             finally
             {
                 // Close flushes the writer. Without it the end tags written by WriteEndDocument
