@@ -578,8 +578,8 @@ namespace CyveNor.GalsaVan.UI
             try
             {
                 // The file is created at once. A null or empty m_FileName, as left by the
-                // constructor without a file name, throws here and is silently caught, so nothing
-                // is saved.
+                // constructor without a file name, throws here and the error goes to the caller, so
+                // nothing is saved.
                 xmlO = new XmlTextWriter(m_FileName, Encoding.UTF8);
                 xmlO.WriteStartDocument();
                 xmlO.WriteStartElement("iasettings");
